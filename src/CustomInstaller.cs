@@ -42,9 +42,9 @@ namespace CustomAction
 			Shell32.Folder folder = shellApp.NameSpace(Path.GetDirectoryName(appPath));
 			Shell32.FolderItem folderItem = folder.ParseName(Path.GetFileName(appPath));
 			string verb = null;
-			// Only the zh-CN UI culture gets Chinese text. All other cultures use the English
+			// Every Chinese UI culture gets Chinese text. All other cultures use the English
 			// verbs.
-			if (CultureInfo.InstalledUICulture.Name == "zh-CN")
+			if (CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "zh")
 			{
 				if (CultureInfo.InstalledUICulture.DisplayName == "Chinese (Simplified, PRC)")//简体中文
 				{

@@ -72,7 +72,7 @@ namespace Shell32
 
 		public void DoIt()
 		{
-			if (File.Exists(pin))
+			if (Name == "Unpin from Tas&kbar")
 			{
 				File.Delete(pin);
 			}

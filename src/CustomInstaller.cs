@@ -46,7 +46,7 @@ namespace CustomAction
 			// verbs.
 			if (CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "zh")
 			{
-				if (CultureInfo.InstalledUICulture.DisplayName == "Chinese (Simplified, PRC)")//简体中文
+				if (CultureInfo.InstalledUICulture.Name == "zh-CN")//简体中文
 				{
 					verb = isLock ? "锁定到任务栏(&K)" : "从任务栏脱离(&K)";
 				}
